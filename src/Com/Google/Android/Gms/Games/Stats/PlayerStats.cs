@@ -1,0 +1,31 @@
+using Com.Google.Android.Gms.Common.Api;
+
+namespace Com.Google.Android.Gms.Games.Stats
+{
+	/// <summary>
+	/// Read-only player statistics, made of float measures plus int counts of days, purchases and
+	/// sessions.
+	/// </summary>
+	public interface PlayerStats
+	{
+		float getAverageSessionLength();
+
+		float getChurnProbability();
+
+		int getDaysSinceLastPlayed();
+
+		int getNumberOfPurchases();
+
+		int getNumberOfSessions();
+		
+        float getSessionPercentile();
+
+      	float getSpendPercentile();
+
+      	float getSpendProbability();
+
+      	float getHighSpenderProbability();
+
+      	float getTotalSpendNext28Days();
+	}
+}
