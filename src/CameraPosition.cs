@@ -38,8 +38,7 @@ public class CameraPosition : MonoBehaviour {
             gameObject.transform.position = new Vector3 (golfBall.transform.position.x, golfBall.transform.position.y, golfBall.transform.position.z);
         }
 
-        // Clamps pitch to -10..35 degrees, but the clamp runs before this frame's up/down change,
-        // so it can sit one step outside until the next frame.
+        // Clamps pitch to -10..35 degrees; the up/down change below stays within it too.
         if (rotationX < -10) {
             rotationX = -10;
         } else if (rotationX > 35) {
@@ -74,13 +73,13 @@ public class CameraPosition : MonoBehaviour {
         } else if (up.touchMoved){
             
             // Pitch moves 1 degree per frame, so its speed depends on frame rate unlike yaw.
-            rotationX -= 1;
+            rotationX = Mathf.Max (rotationX - 1, -10);
 
             golfBall.transform.rotation = Quaternion.Euler (0, rotationY, 0);
             gameObject.transform.rotation = Quaternion.Euler (rotationX, rotationY, 0);
         } else if (down.touchMoved){
 
-            rotationX += 1;
+            rotationX = Mathf.Min (rotationX + 1, 35);
 
             golfBall.transform.rotation = Quaternion.Euler (0, rotationY, 0);
             gameObject.transform.rotation = Quaternion.Euler (rotationX, rotationY, 0);

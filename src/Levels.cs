@@ -239,11 +239,15 @@ public class Levels : MonoBehaviour
 			SceneManager.LoadScene("1");
 		}
 		
-		// From level 21 on, finishing reloads scene "1" at the next level without saving stars or
-		// showing the levels map; level 22 then runs the ending.
+		// From level 21 on, finishing saves the stars if better, then reloads scene "1" at the next
+		// level without showing the levels map; level 22 then runs the ending.
 		if (nextLevel == true && level >= 21)
 		{		
 			nextLevel = false;
+			if (starsRating.starsRating > record)
+			{
+				PlayerPrefs.SetInt("StarsRating" + level, starsRating.starsRating);
+			}
 			level ++;
 			PlayerPrefs.SetInt("Level", level);
 			PlayerPrefs.Save();				

@@ -1,13 +1,10 @@
 using UnityEngine;
 using GooglePlayGames;
 using GooglePlayGames.BasicApi;
-using GooglePlayGames.BasicApi.Multiplayer;
 using UnityEngine.UI;
-using GooglePlayGames.BasicApi.SavedGame;
 using UnityEngine.SocialPlatforms;
 using Com.Google.Android.Gms.Common.Api;
 using Com.Google.Android.Gms.Games.Stats;
-using GooglePlayGames.Native.Cwrapper;
 
 public class StarsRating : MonoBehaviour {
 

@@ -1,6 +1,6 @@
 using System;
 using GooglePlayGames.BasicApi;
-using GooglePlayGames.BasicApi.Multiplayer;
+using Com.Google.Android.Gms.Games.Stats;
 using GooglePlayGames.Native.PInvoke;
 
 namespace GooglePlayGames

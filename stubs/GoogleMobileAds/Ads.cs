@@ -1,0 +1,91 @@
+// Stand-in for the Google Mobile Ads plugin (ads; the ad service is not rebuilt): a load succeeds and
+// raises OnAdLoaded, and what a phone would show is printed.
+using System;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace GoogleMobileAds.Api {
+
+	public class AdSize {
+		public static readonly AdSize SmartBanner = new AdSize(0, 0);
+		public int Width, Height;
+		public AdSize (int width, int height) { Width = width; Height = height; }
+	}
+
+	public class AdRequest {
+		public readonly List<string> TestDevices = new List<string>(), Keywords = new List<string>();
+		public readonly Dictionary<string, string> Extras = new Dictionary<string, string>();
+		public Gender Gender;
+		public DateTime? Birthday;
+		public bool? TagForChildDirectedTreatment;
+
+		public class Builder {
+			readonly AdRequest request = new AdRequest();
+			public Builder AddTestDevice (string deviceId) { request.TestDevices.Add(deviceId); return this; }
+			public Builder AddKeyword (string keyword) { request.Keywords.Add(keyword); return this; }
+			public Builder SetGender (Gender gender) { request.Gender = gender; return this; }
+			public Builder SetBirthday (DateTime birthday) { request.Birthday = birthday; return this; }
+			public Builder TagForChildDirectedTreatment (bool tag) { request.TagForChildDirectedTreatment = tag; return this; }
+			public Builder AddExtra (string key, string value) { request.Extras[key] = value; return this; }
+			public AdRequest Build () { return request; }
+		}
+	}
+
+	public class AdFailedToLoadEventArgs : EventArgs {
+		public string Message;
+	}
+
+	public class Reward : EventArgs {
+		public string Type;
+		public double Amount;
+	}
+
+	// Named only by the plugin's interface files in src/: declared, empty.
+	public class CustomNativeEventArgs : EventArgs { }
+
+	/// <summary>What every ad of the stand-in shares: its events and its load.</summary>
+	public class Ad {
+		public event EventHandler<EventArgs> OnAdLoaded, OnAdOpening, OnAdClosed, OnAdLeavingApplication;
+		public event EventHandler<AdFailedToLoadEventArgs> OnAdFailedToLoad;
+		protected readonly string kind;
+		bool loaded;
+
+		protected Ad (string kind) { this.kind = kind; }
+
+		public void LoadAd (AdRequest request) {
+			loaded = true;
+			OnAdLoaded?.Invoke(this, EventArgs.Empty);
+		}
+
+		public bool IsLoaded () { return loaded; }
+
+		/// <summary>A full-screen ad is seen once, then needs a new load.</summary>
+		public virtual void Show () {
+			Debug.Log("Ads: " + kind + " shown");
+			loaded = false;
+		}
+	}
+
+	public class BannerView : Ad {
+		public BannerView (string adUnitId, AdSize adSize, AdPosition position) : base("banner") { }
+		public override void Show () { Debug.Log("Ads: banner shown"); }
+		public void Hide () { Debug.Log("Ads: banner hidden"); }
+		public void Destroy () { Debug.Log("Ads: banner destroyed"); }
+	}
+
+	public class InterstitialAd : Ad {
+		public InterstitialAd (string adUnitId) : base("interstitial") { }
+	}
+
+	public class NativeExpressAdView : Ad {
+		public NativeExpressAdView (string adUnitId, AdSize adSize, AdPosition position) : base("native express ad") { }
+	}
+
+	public class RewardBasedVideoAd : Ad {
+		public static readonly RewardBasedVideoAd Instance = new RewardBasedVideoAd();
+		public event EventHandler<EventArgs> OnAdStarted;
+		public event EventHandler<Reward> OnAdRewarded;
+		RewardBasedVideoAd () : base("reward based video") { }
+		public void LoadAd (AdRequest request, string adUnitId) { LoadAd(request); }
+	}
+}

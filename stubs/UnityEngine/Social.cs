@@ -1,0 +1,28 @@
+// Stand-in for Unity's Social API: it hands every call to the active social platform, which the
+// Play Games stand-in becomes on Activate.
+using System;
+using UnityEngine.SocialPlatforms;
+
+namespace UnityEngine {
+
+	public static class Social {
+		public static ISocialPlatform Active { get; set; }
+		public static ILocalUser localUser { get { return Active.localUser; } }
+		public static void ReportProgress (string achievementID, double progress, Action<bool> callback) { Active.ReportProgress(achievementID, progress, callback); }
+		public static void ShowAchievementsUI () { Active.ShowAchievementsUI(); }
+	}
+}
+
+namespace UnityEngine.SocialPlatforms {
+
+	public interface ILocalUser {
+		void Authenticate (Action<bool> callback);
+		bool authenticated { get; }
+	}
+
+	public interface ISocialPlatform {
+		ILocalUser localUser { get; }
+		void ReportProgress (string achievementID, double progress, Action<bool> callback);
+		void ShowAchievementsUI ();
+	}
+}
