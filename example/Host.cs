@@ -64,8 +64,10 @@ public static class Host {
 		Show();
 	}
 
+	/// <summary>Runs the frames; a scene loaded in the last one is shown once its scripts have run.</summary>
 	static void Frames (int count) {
 		for (int i = 0; i < count && Engine.running; i++) Engine.Frame();
+		if (Engine.running && Engine.loading) Engine.Frame();
 	}
 
 	/// <summary>Press, hold for some frames, release.</summary>

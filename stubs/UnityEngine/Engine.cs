@@ -12,6 +12,8 @@ namespace UnityEngine {
 		/// <summary>Builders of the scenes, by name; a builder makes the scene's objects.</summary>
 		public static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
 		public static bool running { get; private set; }
+		/// <summary>A scene was built and its scripts start in the next frame.</summary>
+		public static bool loading { get; private set; }
 		internal static readonly List<MonoBehaviour> scripts = new List<MonoBehaviour>();
 		internal static readonly List<GameObject> destroyed = new List<GameObject>();
 		internal static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
@@ -46,6 +48,7 @@ namespace UnityEngine {
 					Send(script, "Start");
 				}
 			}
+			loading = false;
 			foreach (MonoBehaviour script in Live()) Send(script, "FixedUpdate");
 
 			foreach (GameObject g in GameObject.all.Where(g => g.activeInHierarchy).ToList()) {
@@ -81,6 +84,7 @@ namespace UnityEngine {
 
 		static void Load (string scene) {
 			sceneToLoad = null;
+			loading = true;
 			scenes[scene]();
 			foreach (MonoBehaviour script in scripts.ToList()) {
 				if (!script.awoken && script.gameObject.activeInHierarchy) Send(script, "Awake");
