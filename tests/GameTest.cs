@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -24,11 +25,18 @@ public abstract class GameTest : IDisposable {
 		Host.Run("wait 1");
 	}
 
+	/// <summary>A started game, in play at that level.</summary>
+	protected void LaunchInPlay (int level, params object[] more) {
+		Launch(new object[] { "MenuCanvas", 1, "NewGameStart", 1, "Level", level }.Concat(more).ToArray());
+	}
+
 	protected void Play (params string[] commands) {
 		foreach (string command in commands) Host.Run(command);
 	}
 
 	protected static T Find<T> (string name) { return GameObject.Find(name).GetComponent<T>(); }
+
+	protected bool Printed (string text) { return output.ToString().Contains(text); }
 
 	protected static bool InFront (string screen) { return GameObject.Find(screen).transform.position.z == 0; }
 
