@@ -45,7 +45,7 @@ public static class Host {
 			Touch(word[1], number);
 		} else if (word[0] == "drag" && named && numbered) {
 			GameObject g = Touchable(word[1]);
-			if (g != null) g.GetComponent<IDragHandler>().OnDrag(new PointerEventData { position = new Vector2(g.transform.position.x, number) });
+			if (g != null) g.GetComponent<IDragHandler>()?.OnDrag(new PointerEventData { position = new Vector2(g.transform.position.x, number) });
 			Frames(1);
 		} else if (word[0] == "key" && named && Enum.TryParse(word[1], out KeyCode key)) {
 			Engine.PressKey(key);
@@ -74,9 +74,9 @@ public static class Host {
 	static void Touch (string name, int frames) {
 		GameObject g = Touchable(name);
 		if (g == null) return;
-		g.GetComponent<IPointerDownHandler>().OnPointerDown(new PointerEventData());
+		g.GetComponent<IPointerDownHandler>()?.OnPointerDown(new PointerEventData());
 		Frames(frames);
-		g.GetComponent<IPointerUpHandler>().OnPointerUp(new PointerEventData());
+		g.GetComponent<IPointerUpHandler>()?.OnPointerUp(new PointerEventData());
 		Frames(1);
 	}
 

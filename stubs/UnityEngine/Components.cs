@@ -34,7 +34,7 @@ namespace UnityEngine {
 
 	public class Collision {
 		public GameObject gameObject { get; private set; }
-		public Collision (GameObject other) { gameObject = other; }
+		internal Collision (GameObject other) { gameObject = other; }
 	}
 
 	public class Camera : Behaviour {

@@ -42,7 +42,7 @@ namespace UnityEngine {
 
 		public static void Frame () {
 			foreach (MonoBehaviour script in Live()) {
-				if (!script.awoken) Send(script, "Awake");
+				if (!script.awoken) Awake(script);
 				if (!script.started) {
 					script.started = true;
 					Send(script, "Start");
@@ -87,7 +87,7 @@ namespace UnityEngine {
 			loading = true;
 			scenes[scene]();
 			foreach (MonoBehaviour script in scripts.ToList()) {
-				if (!script.awoken && script.gameObject.activeInHierarchy) Send(script, "Awake");
+				if (!script.awoken && script.gameObject.activeInHierarchy) Awake(script);
 			}
 			foreach (GameObject g in destroyed.ToList()) Remove(g);
 			destroyed.Clear();
@@ -114,8 +114,12 @@ namespace UnityEngine {
 			}
 		}
 
+		static void Awake (MonoBehaviour script) {
+			script.awoken = true;
+			Send(script, "Awake");
+		}
+
 		static void Send (MonoBehaviour script, string message, params object[] args) {
-			if (message == "Awake") script.awoken = true;
 			(Type, string) key = (script.GetType(), message);
 			if (!methods.TryGetValue(key, out MethodInfo method)) {
 				methods[key] = method = key.Item1.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
