@@ -89,8 +89,6 @@ namespace UnityEngine {
 			foreach (MonoBehaviour script in scripts.ToList()) {
 				if (!script.awoken && script.gameObject.activeInHierarchy) Awake(script);
 			}
-			foreach (GameObject g in destroyed.ToList()) Remove(g);
-			destroyed.Clear();
 		}
 
 		static void Remove (GameObject g) {
