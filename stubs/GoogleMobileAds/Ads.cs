@@ -1,33 +1,25 @@
 // Stand-in for the Google Mobile Ads plugin (ads; the ad service is not rebuilt): a load succeeds and
 // raises OnAdLoaded, and what a phone would show is printed.
 using System;
-using System.Collections.Generic;
 using UnityEngine;
 
 namespace GoogleMobileAds.Api {
 
 	public class AdSize {
 		public static readonly AdSize SmartBanner = new AdSize(0, 0);
-		public int Width, Height;
-		public AdSize (int width, int height) { Width = width; Height = height; }
+		public AdSize (int width, int height) { }
 	}
 
+	/// <summary>The stand-in serves every request alike, so the targeting is not kept.</summary>
 	public class AdRequest {
-		public readonly List<string> TestDevices = new List<string>(), Keywords = new List<string>();
-		public readonly Dictionary<string, string> Extras = new Dictionary<string, string>();
-		public Gender Gender;
-		public DateTime? Birthday;
-		public bool? TagForChildDirectedTreatment;
-
 		public class Builder {
-			readonly AdRequest request = new AdRequest();
-			public Builder AddTestDevice (string deviceId) { request.TestDevices.Add(deviceId); return this; }
-			public Builder AddKeyword (string keyword) { request.Keywords.Add(keyword); return this; }
-			public Builder SetGender (Gender gender) { request.Gender = gender; return this; }
-			public Builder SetBirthday (DateTime birthday) { request.Birthday = birthday; return this; }
-			public Builder TagForChildDirectedTreatment (bool tag) { request.TagForChildDirectedTreatment = tag; return this; }
-			public Builder AddExtra (string key, string value) { request.Extras[key] = value; return this; }
-			public AdRequest Build () { return request; }
+			public Builder AddTestDevice (string deviceId) { return this; }
+			public Builder AddKeyword (string keyword) { return this; }
+			public Builder SetGender (Gender gender) { return this; }
+			public Builder SetBirthday (DateTime birthday) { return this; }
+			public Builder TagForChildDirectedTreatment (bool tag) { return this; }
+			public Builder AddExtra (string key, string value) { return this; }
+			public AdRequest Build () { return new AdRequest(); }
 		}
 	}
 
