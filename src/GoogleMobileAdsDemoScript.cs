@@ -75,12 +75,13 @@ public class GoogleMobileAdsDemoScript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Destroys the banner before reloading scene "1" because Start makes a new BannerView each
-	/// time; Levels does the same before its reloads.
+	/// Destroys the banner and the interstitial before reloading scene "1" because Start makes new
+	/// ones each time; Levels destroys the banner before its reloads.
 	/// </summary>
 	public void DestroyAndReload()
 	{
 		bannerView.Destroy();
+		interstitial.Destroy();
 		SceneManager.LoadScene("1");
 	}
 

@@ -25,12 +25,12 @@ public class Levels : MonoBehaviour
 	public Achievements achievements;
 	
 	/// <summary>
-	/// The achievement for a difficulty is reported only on level 22, and only while gameComplete
-	/// is still 0.
+	/// The achievement for the difficulty played is reported only on level 22, and only while
+	/// gameComplete is still 0.
 	/// </summary>
 	void LevelsGolfShot ()
 	{
-		if (level == 22 && difficultyComplete == 0 && easyComplete == false && gameComplete == 0) 
+		if (level == 22 && difficulty == 0 && easyComplete == false && gameComplete == 0) 
 		{
 			Debug.Log ("Easy Complete");
 			easyComplete = true;
@@ -38,7 +38,7 @@ public class Levels : MonoBehaviour
 		}
 			
 
-		else if (level == 22 && difficultyComplete == 1 && normalComplete == false && gameComplete == 0) 
+		else if (level == 22 && difficulty == 1 && normalComplete == false && gameComplete == 0) 
 		{
 			Debug.Log ("Normal Complete");
 			normalComplete = true;
@@ -46,7 +46,7 @@ public class Levels : MonoBehaviour
 		}
 
 
-		else if (level == 22 && difficultyComplete == 2 && hardComplete == false && gameComplete == 0) 
+		else if (level == 22 && difficulty == 2 && hardComplete == false && gameComplete == 0) 
 		{
 			Debug.Log ("Hard Complete");
 			hardComplete = true;
@@ -125,8 +125,9 @@ public class Levels : MonoBehaviour
 			case 21:
 				golfShot.numberOfShots = -11 + difficulty;
 				break;
-			// Level 22 is the ending: it moves difficulty progress up one step, marks the game
-			// complete, and sets up the congratulation scene instead of a hole.
+			// Level 22 is the ending: it moves difficulty progress up one step when the difficulty
+			// played is the newest one opened, marks the game complete, and sets up the
+			// congratulation scene instead of a hole.
 			case 22:
 				if (difficultyComplete == 0 && gameComplete == 0)
 				{					
@@ -134,7 +135,7 @@ public class Levels : MonoBehaviour
 					PlayerPrefs.SetInt("DifficultyComplete", difficultyComplete);
 					PlayerPrefs.Save();
 				}
-				else if (difficultyComplete == 1 && difficultyNormalComplete == false && gameComplete == 0)
+				else if (difficultyComplete == 1 && difficulty == 1 && difficultyNormalComplete == false && gameComplete == 0)
 				{
 					difficultyNormalComplete = true;
 					difficultyComplete = 2;

@@ -345,6 +345,9 @@ public class MenuCanvas : MonoBehaviour {
 
 		} else if (Input.GetKeyDown(KeyCode.Escape) && newGameOpened && newGameStart == 1) {
 			newGameOpened = false;
+			easyOpened = false;
+			normalOpened = false;
+			hardOpened = false;
 			MenuOpened();
 			menuCanvas = 0;
 			PlayerPrefs.SetInt("MenuCanvas", menuCanvas);

@@ -11,8 +11,8 @@ public class Sounds : MonoBehaviour {
 	TouchDetection touchUnmute;
 
 	/// <summary>
-	/// Keeps one Sounds object across scene loads. When a second tagged object is found, the one at
-	/// index 1 is destroyed.
+	/// Keeps one Sounds object across scene loads. When a second tagged object is found, the newly
+	/// loaded one destroys itself, so the kept one holds the mute state.
 	/// </summary>
 	void Awake () {
 
@@ -22,7 +22,7 @@ public class Sounds : MonoBehaviour {
 		
 		if (sounds.Length >= 2 ) {
 			
-			Destroy (sounds[1]);
+			Destroy (gameObject);
 			
 		}
 		

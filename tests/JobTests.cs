@@ -128,19 +128,23 @@ public class JobTests : GameTest {
 		Assert.True(InFront("SelectDifficulty"));
 		Play("tap Hard", "tap No");
 		Assert.True(InFront("Menu"));
-		Play("tap NewGame", "tap Hard", "tap Yes");
+		Play("tap NewGame", "tap Easy", "key Escape", "tap NewGame", "tap Hard", "tap Yes");
 		Assert.Equal(2, PlayerPrefs.GetInt("Difficulty"));
 		Assert.Equal(-7, Find<GolfShot>("Ball").numberOfShots);
 	}
 
-	[Fact]
-	public void FinishingLevelTwentyOneRunsTheEnding () {
-		LaunchInPlay(21);
+	[Theory]
+	[InlineData(0, 0, 1, "EASY")]
+	[InlineData(0, 1, 1, "EASY")]
+	[InlineData(1, 1, 2, "NORMAL")]
+	public void FinishingLevelTwentyOneRunsTheEnding (int difficulty, int completedBefore, int completedAfter, string achievement) {
+		LaunchInPlay(21, "Difficulty", difficulty, "DifficultyComplete", completedBefore);
 		Play("hit GolfHole");
 		Assert.True(InFront("Congratulation"));
-		Assert.Equal(1, PlayerPrefs.GetInt("DifficultyComplete"));
+		Assert.Equal(completedAfter, PlayerPrefs.GetInt("DifficultyComplete"));
 		Assert.Equal(1, PlayerPrefs.GetInt("GameComplete"));
-		Assert.True(Printed("reported for YOUR_ACHIEVEMENT_ID_EASY"));
+		Assert.Single(new[] { "EASY", "NORMAL", "HARD" }, name => Printed("reported for YOUR_ACHIEVEMENT_ID_" + name));
+		Assert.True(Printed("reported for YOUR_ACHIEVEMENT_ID_" + achievement));
 		Play("tap Back");
 		Assert.True(InFront("Menu"));
 	}

@@ -51,6 +51,8 @@ namespace GoogleMobileAds.Api {
 
 		public bool IsLoaded () { return loaded; }
 
+		public void Destroy () { Debug.Log("Ads: " + kind + " destroyed"); }
+
 		/// <summary>A full-screen ad is seen once, then needs a new load.</summary>
 		public virtual void Show () {
 			Debug.Log("Ads: " + kind + " shown");
@@ -62,7 +64,6 @@ namespace GoogleMobileAds.Api {
 		public BannerView (string adUnitId, AdSize adSize, AdPosition position) : base("banner") { }
 		public override void Show () { Debug.Log("Ads: banner shown"); }
 		public void Hide () { Debug.Log("Ads: banner hidden"); }
-		public void Destroy () { Debug.Log("Ads: banner destroyed"); }
 	}
 
 	public class InterstitialAd : Ad {
