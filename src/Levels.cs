@@ -17,7 +17,6 @@ public class Levels : MonoBehaviour
 	public int level, levelsOpened, record, difficulty, difficultyComplete, gameComplete;
 	public bool nextLevel, levelComplete, easyComplete, normalComplete, hardComplete, difficultyNormalComplete;
 	public StarsRating starsRating;
-	string str, str2;
 	public GolfShot golfShot;
 	public TouchDetection restart;
 	public MenuCanvas menuCanvas;
@@ -198,14 +197,12 @@ public class Levels : MonoBehaviour
 		for (int i = 1; i <= levelsOpened; i++)
 		{
 			starsRating.starsRating = PlayerPrefs.GetInt("StarsRating" + i);
-			str = "LevelMap" + i;
-			starsRating.levelMap = GameObject.Find(str);
+			starsRating.levelMap = GameObject.Find("LevelMap" + i);
 			starsRating.Stars();
 		}
 		
 		levelsObject = GameObject.Find("Levels");
-		str2 = "Level" + level;
-		levelsObject.transform.Find(str2).gameObject.SetActive(true);
+		levelsObject.transform.Find("Level" + level).gameObject.SetActive(true);
 		
 		if (menuCanvas.menuOpened == true)
 		{
@@ -281,8 +278,7 @@ public class Levels : MonoBehaviour
 			for (int i = 1; i <= levelsOpened; i++)
 			{
 				starsRating.starsRating = PlayerPrefs.GetInt("StarsRating" + i);
-				str = "LevelMap" + i;
-				starsRating.levelMap = GameObject.Find(str);
+				starsRating.levelMap = GameObject.Find("LevelMap" + i);
 				starsRating.Stars();
 			}
 			
