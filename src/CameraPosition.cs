@@ -44,7 +44,6 @@ public class CameraPosition : MonoBehaviour {
         } else if (rotationX > 35) {
             rotationX = 35;
         }
-        ;
 
         if (left.touchMoved) {
             
