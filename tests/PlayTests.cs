@@ -4,8 +4,8 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test a job, played from the example's scene with the player's commands.</summary>
-public class JobTests : GameTest {
+/// <summary>One test for each thing the player does, played from the example's scene with the player's commands.</summary>
+public class PlayTests : GameTest {
 
 	[Fact]
 	public void FirstLaunchShowsTheMenuLoadsAndHidesTheBannerAndSignsIn () {
