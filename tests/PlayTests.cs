@@ -64,7 +64,7 @@ public class PlayTests : GameTest {
 		LaunchInPlay(1);
 		Play("hold Left 10");
 		CameraPosition view = Find<CameraPosition>("CameraEmptyObject");
-		Assert.Equal(-0.75f * 55 * 0.02f, view.rotationY, 4);
+		Assert.Equal(-0.75f * 55 * Time.deltaTime, view.rotationY, 4);
 		Assert.True(GameObject.Find("Ball").transform.forward.x < 0);
 		Play("hold Down 5");
 		Assert.Equal(5, view.rotationX);
